@@ -51,6 +51,10 @@ public class GSConfig : MonoBehaviour
 
 
 		print("------- GSCOnfig start 22::"+objCollectList.Length);
+
+		Prime31.PlayGameServices.authenticationSucceededEvent += authenticationSucceededEvent;
+		Prime31.PlayGameServices.authenticationFailedEvent += HandleAuthenticationFailedEvent;
+		Prime31.PlayGameServices.authenticate();
     }
 
     void Update()
@@ -82,54 +86,69 @@ public class GSConfig : MonoBehaviour
     {
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 5)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_1);
         }
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 15)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_2);
         }
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 25)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_3);
         }
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 30)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_4);
         }
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 35)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_5);
         }
 
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 6)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_6);
         }
 
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 21)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_7);
         }
 
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 31)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_8);
         }
 
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalStarsGained) >= 10)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_9);
         }
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalStarsGained) >= 50)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_10);
         }
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalStarsGained) >= 80)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_11);
         }
         if (GamePlayManager.GAinedXp >= 1000)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_12);
         }
         if (GamePlayManager.GAinedXp >= 5000)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_13);
         }
 
         if (GamePlayManager.GAinedXp >= 10000)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_14);
         }
 
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalTrainsUnlocked) >= 10)
         {
+            Prime31.PlayGameServices.unlockAchievement(ACH_15);
         }
     }
 
@@ -140,6 +159,7 @@ public class GSConfig : MonoBehaviour
 
     public static void ShowSavedGames()
     {
+        Prime31.PlayGameServices.showSavedGames();
     }
 
     public static void SaveMyDataSavedGames()
@@ -154,5 +174,6 @@ public class GSConfig : MonoBehaviour
             + "_" + PlayerPrefs.GetInt(GlobalVariables.sTotalTrainsUnlocked, 1) + "_" + sendData;
 
         byte[] sendDataByte = System.Text.Encoding.UTF8.GetBytes(sFinalData);
+        Prime31.PlayGameServices.saveGame(sendDataByte);
     }
 }

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GamePlayManager : MonoBehaviour
+{
+    public static int GAinedXp = 0;
+}
