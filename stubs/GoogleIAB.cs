@@ -28,8 +28,7 @@ namespace Prime31
 
 		public static void queryInventory(string[] skus)
 		{
-			GoogleIABManager.queryInventorySucceeded(owned.Where(purchase => skus.Contains(purchase.productId)).ToList(),
-				skus.Select(sku => new GoogleSkuInfo { productId = sku }).ToList());
+			GoogleIABManager.queryInventorySucceeded(owned.ToList(), skus.Select(sku => new GoogleSkuInfo { productId = sku }).ToList());
 		}
 	}
 

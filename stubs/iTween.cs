@@ -8,7 +8,7 @@ public class iTween
 	public enum EaseType { linear }
 	public enum LoopType { none }
 
-	public static readonly List<(string, GameObject, Hashtable)> played = new List<(string, GameObject, Hashtable)>();
+	public static readonly List<(string, GameObject, Hashtable)> played = new();
 
 	public static Hashtable Hash(params object[] args)
 	{
