@@ -132,16 +132,16 @@ public class GSConfig : MonoBehaviour
         {
             Prime31.PlayGameServices.unlockAchievement(ACH_11);
         }
-        if (GamePlayManager.GAinedXp >= 1000)
+        if (GamePlayManager.GainedXp >= 1000)
         {
             Prime31.PlayGameServices.unlockAchievement(ACH_12);
         }
-        if (GamePlayManager.GAinedXp >= 5000)
+        if (GamePlayManager.GainedXp >= 5000)
         {
             Prime31.PlayGameServices.unlockAchievement(ACH_13);
         }
 
-        if (GamePlayManager.GAinedXp >= 10000)
+        if (GamePlayManager.GainedXp >= 10000)
         {
             Prime31.PlayGameServices.unlockAchievement(ACH_14);
         }

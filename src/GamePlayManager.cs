@@ -2,5 +2,5 @@ using UnityEngine;
 
 public class GamePlayManager : MonoBehaviour
 {
-    public static int GAinedXp = 0;
+    public static int GainedXp = 0;
 }

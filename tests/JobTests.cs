@@ -16,7 +16,7 @@ public class JobTests
 		PlayerPrefs.DeleteAll();
 		GoogleIAB.owned.Clear();
 		PlayGameServices.unlockedAchievements.Clear();
-		GamePlayManager.GAinedXp = 0;
+		GamePlayManager.GainedXp = 0;
 		GSConfig.objCollectList = new int[18];
 		Console.SetOut(log);
 	}
@@ -111,7 +111,7 @@ public class JobTests
 		PlayerPrefs.SetInt(GlobalVariables.sTotalUnlockedLevels, 35);
 		PlayerPrefs.SetInt(GlobalVariables.sTotalStarsGained, 80);
 		PlayerPrefs.SetInt(GlobalVariables.sTotalTrainsUnlocked, 10);
-		GamePlayManager.GAinedXp = 10000;
+		GamePlayManager.GainedXp = 10000;
 		GSConfig.CheckAchievments();
 		Assert.Equal(Enumerable.Range(1, 15).Select(i => "ACHIEVEMENT_ID_" + i + "_PLACEHOLDER"), PlayGameServices.unlockedAchievements);
 	}
