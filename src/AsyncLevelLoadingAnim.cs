@@ -17,7 +17,7 @@ public class AsyncLevelLoadingAnim : MonoBehaviour
     {
         wheel.SetActive(true);
 
-        iTween.RotateBy(wheel, iTween.Hash("z", (7), "time", 5, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.none));
+        iTween.RotateBy(wheel, iTween.Hash("z", 7, "time", 5, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.none));
         iTween.FadeTo(wheel, iTween.Hash("alpha", 0, "time", 0));
         iTween.FadeTo(wheel, iTween.Hash("alpha", 1f, "time", 1));
     }
