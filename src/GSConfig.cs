@@ -100,7 +100,7 @@ public class GSConfig : MonoBehaviour
         {
             Prime31.PlayGameServices.unlockAchievement(ACH_4);
         }
-        if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 35)
+        if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= GlobalVariables.iTotalLevels)
         {
             Prime31.PlayGameServices.unlockAchievement(ACH_5);
         }
@@ -146,7 +146,7 @@ public class GSConfig : MonoBehaviour
             Prime31.PlayGameServices.unlockAchievement(ACH_14);
         }
 
-        if (PlayerPrefs.GetInt(GlobalVariables.sTotalTrainsUnlocked) >= 10)
+        if (PlayerPrefs.GetInt(GlobalVariables.sTotalTrainsUnlocked) >= GlobalVariables.iTotalTrainsAvalaiable)
         {
             Prime31.PlayGameServices.unlockAchievement(ACH_15);
         }
